@@ -56,6 +56,7 @@ public class BasicTap : MonoBehaviour
 		GUIPauseA.active = false;
 		GUIRepeatA.active= false;
 		GUIQuitA.active= false;
+		paused = false;
 		soundClick= GameObject.FindGameObjectWithTag("SoundClick").audio;
     }
 
