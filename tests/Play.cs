@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using UnityEngine;
 using Xunit;
@@ -10,7 +11,7 @@ public class Play
 {
 	public StringWriter output = new StringWriter();
 
-	// Starts the host afresh, its prefs in memory; each "key=value" pref is set before Loading starts.
+	// Starts the host afresh, its prefs in memory; each "key=value" pref is set before the first step.
 	public Play (params string[] prefs)
 	{
 		Console.SetOut(output);
@@ -32,5 +33,49 @@ public class Play
 		return output.ToString();
 	}
 
+	public string Open (string level)
+	{
+		Application.LoadLevel(level);
+		return Do("wait 0.1");
+	}
+
 	public string Show () { return Do("show"); }
+
+	// Whether the GUITexture tagged tag is shown.
+	public bool Shown (string tag)
+	{
+		foreach (string line in Show().Split('\n'))
+		{
+			if (line.StartsWith("shown:")) return Array.IndexOf(line.Trim().Split(' '), tag) > 0;
+		}
+		return false;
+	}
+
+	// Plays on, a step at a time, until text is printed (at most seconds); gives all that was printed.
+	public string Until (string text, double seconds)
+	{
+		string all = "";
+		for (int i = 0; i < seconds / 0.02 && !all.Contains(text); i++) all += Do("wait 0.02");
+		Assert.Contains(text, all);
+		return all;
+	}
+
+	// The match, a returning player, at its first release (after the ready screen is tapped).
+	public static Play Match (params string[] prefs)
+	{
+		Play play = new Play(prefs);
+		PlayerPrefs.SetInt("FirstUse", 1);
+		play.Open("Main");
+		play.Do("wait 1", "tap GUIReadyScreen");
+		play.Until("Line Index", 4);
+		return play;
+	}
+
+	// Plays command (a tap or a swipe) so that the shot falls delta seconds after the release at releaseTime.
+	public string Shot (string command, float releaseTime, float delta)
+	{
+		int steps = command.StartsWith("tap") ? 3 : 2;
+		double wait = releaseTime + delta - Time.time - steps * 0.02;
+		return Do("wait " + wait.ToString(CultureInfo.InvariantCulture), command);
+	}
 }
