@@ -39,7 +39,8 @@ public class Play
 		return Do("wait 0.1");
 	}
 
-	public string Show () { return Do("show"); }
+	// What is shown a step later (the scripts draw before they handle a touch).
+	public string Show () { return Do("wait 0.02", "show"); }
 
 	// Whether the GUITexture tagged tag is shown.
 	public bool Shown (string tag)
