@@ -66,6 +66,8 @@ public class Play
 	{
 		Play play = new Play(prefs);
 		PlayerPrefs.SetInt("FirstUse", 1);
+		MenuMenu.controlTypeInt = PlayerPrefs.GetInt("ControlType");
+		MenuMenu.graphicsInt = PlayerPrefs.GetInt("Graphics");
 		play.Open("Main");
 		play.Do("wait 1", "tap GUIReadyScreen");
 		play.Until("Line Index", 4);
