@@ -416,4 +416,44 @@ public class MatchTests
 			Assert.Contains("Tips: " + cases[i, 4], play.Show());
 		}
 	}
+
+	[Fact]
+	public void BowlerLengthsAndSpeedsByBowlerAndAggression ()
+	{
+		// bowler (0 A, 1 B, 2 C), aggression, speed of the last ball, length asked; speeds, lengths, length given
+		object[,] cases = {
+			{ 0, 0, 22f, 2, new int[] { 22, 22, 22 }, new float[] { 0.045f, 0.06f, 0.3f }, 1 },
+			{ 0, 6, 22f, 2, new int[] { 22, 23, 24 }, new float[] { 0.05f, 0.07f, 0.3f }, 2 },
+			{ 1, 5, 22f, 1, new int[] { 23, 23, 23 }, new float[] { 0.06f, 0.07f, 0.3f }, 1 },
+			{ 1, 6, 22f, 1, new int[] { 23, 24, 25 }, new float[] { 0.09f, 0.1f, 0.3f }, 2 },
+			{ 2, 0, 22f, 2, new int[] { 23, 24, 24 }, new float[] { 0.08f, 0.09f, 0.3f }, 1 },
+			{ 2, 6, 24f, 1, new int[] { 19, 24, 24 }, new float[] { 0.13f, 0.14f, 0.3f }, 2 },
+			{ 2, 6, 19f, 2, new int[] { 19, 24, 24 }, new float[] { 0.02f, 0.03f, 0.3f }, 0 },
+		};
+		for (int i = 0; i < cases.GetLength(0); i++)
+		{
+			int bowler = (int)cases[i, 0];
+			GameControl.bowlerActiveA = bowler == 0;
+			GameControl.bowlerActiveB = bowler == 1;
+			GameControl.bowlerActiveC = bowler == 2;
+			Bowler.bowlerAggressA = Bowler.bowlerAggressB = Bowler.bowlerAggressC = (int)cases[i, 1];
+			Bowler.ballSpeed = (float)cases[i, 2];
+			Bowler.lengthIndex = (int)cases[i, 3];
+			Assert.Equal((int[])cases[i, 4], Bowler.GetBallSpeeds());
+			Assert.Equal((float[])cases[i, 5], Bowler.GetBallLengths());
+			Assert.Equal((int)cases[i, 6], Bowler.lengthIndex);
+		}
+		GameControl.bowlerActiveA = true;
+		GameControl.bowlerActiveB = GameControl.bowlerActiveC = false;
+		Bowler.bowlerAggressA = 0;
+		for (int i = 0; i < 200; i++)
+		{
+			Bowler.chooseLength();
+			Assert.NotEqual(2, Bowler.lengthIndex);
+			Assert.NotEqual(2, Bowler.lineIndex);
+			Assert.Equal(22f, Bowler.ballSpeed);
+			Assert.Equal(Bowler.lineIndex == 0, Bowler.straightDriveOn && Bowler.defendOnStraight);
+			Assert.Equal(Bowler.lineIndex == 1, Bowler.coverDriveOn && Bowler.defendOnCover);
+		}
+	}
 }
