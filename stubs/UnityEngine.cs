@@ -333,9 +333,9 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+	public enum TouchPhase { Began, Moved, Stationary, Ended }
 	public enum KeyCode { None, Escape }
-	public enum ForceMode { Force, Impulse }
+	public enum ForceMode { Impulse }
 	public enum WrapMode { Default, Loop }
 	public enum CameraClearFlags { Skybox, SolidColor }
 
