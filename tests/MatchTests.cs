@@ -283,7 +283,7 @@ public class MatchTests
 		Play play = Play.Match();
 		GameControl.overScore = 10;
 		string run = play.Until("anim ReadyGameObject ready_in", 40);
-		Assert.Matches("Chartboost: interstitial at Default|AdColony: video ad in zone YOUR_ADCOLONY_ZONE_ID", run);
+		Assert.Matches(Play.AnAd, run);
 		string show = play.Show();
 		Assert.Contains("GUIReadyScreenBowlerName: Dayle Swift", show);
 		Assert.Contains("GUIReadyScreenOver: Over 1.0", show);
@@ -379,7 +379,7 @@ public class MatchTests
 		GameControl.mistakesValue = 130;
 		GameControl.batterHit = 0;
 		Timing.scoreCurrent = 45;
-		Assert.Matches("Chartboost: interstitial at Default|AdColony: video ad in zone YOUR_ADCOLONY_ZONE_ID", play.Open("Out"));
+		Assert.Matches(Play.AnAd, play.Open("Out"));
 		string show = play.Show();
 		Assert.Contains("GUIReadyScreenOver: Over 2.3", show);
 		Assert.Contains("GUIReadyScreenStrike: 120.0%", show);

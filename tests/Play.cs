@@ -9,6 +9,9 @@ using Xunit;
 // Drives the game through the host's own command function and keeps what it printed.
 public class Play
 {
+	// What either ad stand-in prints when it shows an ad.
+	public const string AnAd = "Chartboost: interstitial at Default|AdColony: video ad in zone YOUR_ADCOLONY_ZONE_ID";
+
 	public StringWriter output = new StringWriter();
 
 	// Starts the host afresh, its prefs in memory; each "key=value" pref is set before the first step.

@@ -8,7 +8,7 @@ public class StartTests
 	{
 		Play play = new Play();
 		string run = play.Do("wait 5.9");
-		Assert.Matches("Chartboost: interstitial at Default|AdColony: video ad in zone YOUR_ADCOLONY_ZONE_ID", run);
+		Assert.Matches(Play.AnAd, run);
 		Assert.DoesNotContain("level MenuPlayer", run);
 		Assert.Contains("level MenuPlayer", play.Do("wait 0.2"));
 		string show = play.Show();

@@ -33,7 +33,7 @@ public class TrainingTests
 		Play play = new Play();
 		TutorialA.TutLevel = 0;
 		string run = play.Open("TutorialA");
-		Assert.Matches("Chartboost: interstitial at Default|AdColony: video ad in zone YOUR_ADCOLONY_ZONE_ID", run);
+		Assert.Matches(Play.AnAd, run);
 		string show = play.Show();
 		Assert.Contains("TutDesc1: Welcome to the Cricket Batting", show);
 		Assert.Contains("TutDesc2: Play a defensive shot", show);
