@@ -323,7 +323,7 @@ public class MatchTests
 			{ 3, 1, 0, 2, 0, 0, 0, 1 }, { 4, 19, 0, 0, 0, 30, 0, 1 }, { 4, 20, 0, 0, 0, 30, 0, 0 },
 			{ 5, 1, 0, 0, 25, 0, 0, 1 }, { 6, 40, 0, 0, 0, 50, 0, 1 }, { 7, 25, 0, 0, 0, 50, 0, 1 },
 			{ 7, 26, 0, 0, 0, 50, 0, 0 }, { 8, 60, 0, 0, 0, 100, 0, 1 }, { 9, 49, 0, 0, 0, 100, 0, 1 },
-			{ 9, 50, 0, 0, 0, 100, 0, 0 }, { 10, 60, 0, 0, 0, 100, 0, 1 }, { 10, 60, 0, 0, 0, 101, 0, 0 },
+			{ 9, 50, 0, 0, 0, 100, 0, 0 }, { 10, 60, 0, 0, 0, 100, 0, 1 }, { 10, 60, 0, 0, 0, 101, 0, 1 },
 		};
 		for (int i = 0; i < cases.GetLength(0); i++)
 		{
@@ -341,7 +341,7 @@ public class MatchTests
 			string run = play.Do("wait 0.02");
 			Assert.Equal(cases[i, 7], PlayerPrefs.GetInt("mission" + n + "Complete"));
 			Assert.Equal(cases[i, 7] == 1, run.Contains("anim Missions"));
-			Assert.Equal(cases[i, 7] == 1 && n != 5, run.Contains("sound AudioMission"));
+			Assert.Equal(cases[i, 7] == 1, run.Contains("sound AudioMission"));
 			if (cases[i, 7] == 1) Assert.True(play.Shown("Mission" + n));
 		}
 		Assert.DoesNotContain("Norms:", play.Show());

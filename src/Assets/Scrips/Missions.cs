@@ -146,6 +146,7 @@ public class Missions : MonoBehaviour {
 			}
 			if (GameControl.overScore >= 25 && PlayerPrefs.GetInt("mission5Complete") == 0) {
 				missionBase.animation.Play ();
+				missionComplete.audio.Play ();
 				DeactivateAll ();
 				mission5.active = true;
 				missionPassed = true;
@@ -183,7 +184,7 @@ public class Missions : MonoBehaviour {
 				missionPassed = true;
 				PlayerPrefs.SetInt ("mission9Complete", 1);
 			}
-			if (Timing.scoreCurrent == 100 && Mistakes.mistakes == 0 && PlayerPrefs.GetInt("mission10Complete") == 0) {
+			if (Timing.scoreCurrent >= 100 && Mistakes.mistakes == 0 && PlayerPrefs.GetInt("mission10Complete") == 0) {
 				missionBase.animation.Play ();
 				missionComplete.audio.Play ();
 				DeactivateAll ();
