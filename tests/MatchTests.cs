@@ -420,7 +420,7 @@ public class MatchTests
 	[Fact]
 	public void BowlerLengthsAndSpeedsByBowlerAndAggression ()
 	{
-		// bowler (0 A, 1 B, 2 C), aggression, speed of the last ball, length asked; speeds, lengths, length given
+		// bowler (0 A, 1 B, 2 C), aggression, ball speed, length asked; speeds, lengths, length given
 		object[,] cases = {
 			{ 0, 0, 22f, 2, new int[] { 22, 22, 22 }, new float[] { 0.045f, 0.06f, 0.3f }, 1 },
 			{ 0, 6, 22f, 2, new int[] { 22, 23, 24 }, new float[] { 0.05f, 0.07f, 0.3f }, 2 },
@@ -446,14 +446,25 @@ public class MatchTests
 		GameControl.bowlerActiveA = true;
 		GameControl.bowlerActiveB = GameControl.bowlerActiveC = false;
 		Bowler.bowlerAggressA = 0;
+		bool[] lines = new bool[3];
 		for (int i = 0; i < 200; i++)
 		{
 			Bowler.chooseLength();
+			lines[Bowler.lineIndex] = true;
 			Assert.NotEqual(2, Bowler.lengthIndex);
-			Assert.NotEqual(2, Bowler.lineIndex);
 			Assert.Equal(22f, Bowler.ballSpeed);
 			Assert.Equal(Bowler.lineIndex == 0, Bowler.straightDriveOn && Bowler.defendOnStraight);
 			Assert.Equal(Bowler.lineIndex == 1, Bowler.coverDriveOn && Bowler.defendOnCover);
+		}
+		Assert.Equal(new bool[] { true, true, true }, lines);
+		// the third bowler's slow ball, and only it, is pitched up
+		GameControl.bowlerActiveA = false;
+		GameControl.bowlerActiveC = true;
+		Bowler.bowlerAggressC = 6;
+		for (int i = 0; i < 50; i++)
+		{
+			Bowler.chooseLength();
+			Assert.Equal(Bowler.ballSpeed == 19, Bowler.length == 0.02f);
 		}
 	}
 }

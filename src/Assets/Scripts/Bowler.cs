@@ -29,7 +29,7 @@ public class Bowler : MonoBehaviour {
 		public static void chooseLength()
 		{
 			lengthIndex = Random.Range (0,3);
-			lineIndexA = Random.Range (0,10);
+			lineIndexA = Random.Range (0,11);
 			speedIndex = Random.Range (0,3);
 
 			if (lineIndexA >= 0 && lineIndexA <= 4)
@@ -39,13 +39,13 @@ public class Bowler : MonoBehaviour {
 			else if (lineIndexA > 9 && lineIndexA <= 10)
 				lineIndex = 2;
 
+			speedsArray = GetBallSpeeds();
+			ballSpeed = speedsArray[speedIndex];
+
 			lengthsArray = GetBallLengths();
 			length = lengthsArray[lengthIndex];
 			float[] limitLine = new float[]{-0.045f,-0.005f,0.03f};
 			line = limitLine[lineIndex];
-
-			speedsArray = GetBallSpeeds();
-			ballSpeed = speedsArray[speedIndex];
 
 			if (lengthIndex == 0 || lengthIndex == 1)
 			{
