@@ -90,6 +90,11 @@ public class MatchTests
 		Assert.True(play.Shown("GUISix"));
 		Assert.Equal(6, Timing.scoreCurrent);
 		Assert.Equal(3, Bowler.bowlerAggressA);
+		NextBall(play);
+		Shot(play, 2, 0, "swipe left", 0.48f);
+		run = play.Do("wait 0.6");
+		Assert.Contains("sound AudioBatGoodTiming", run);
+		Assert.Contains("anim GUISix zoom_text", run);
 	}
 
 	[Fact]
@@ -98,7 +103,7 @@ public class MatchTests
 		Play.Match();
 		float[] deltas = { 0.3f, 0.42f, 0.48f, 0.52f, 0.58f, 0.66f, 0.74f };
 		string[] texts = { "Very Early", "Early", "Early Good", "Excellent", "Good Late", "Late", "Very Late" };
-		int[] timings = { 0, 1, 1, 4, 5, 6, 7 };
+		int[] timings = { 0, 2, 3, 4, 5, 6, 7 };
 		int[] defendTimings = { 0, 2, 3, 4, 5, 6, 7 };
 		Bowler.ballSpeed = 20;
 		for (int i = 0; i < deltas.Length; i++)

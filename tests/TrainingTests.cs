@@ -132,12 +132,16 @@ public class TrainingTests
 	[Fact]
 	public void TimingWindowsAndMarkerPositions ()
 	{
-		Nets(100);
+		Play play = Nets(100);
+		Release(play);
+		TrainBowlingMachine.ballSpeed = 20;
+		play.Shot("swipe up", TrainGameControl.releaseTime, 0.48f);
+		Assert.Contains("sound AudioBatGoodTiming", play.Do("wait 0.3"));
 		float[] deltas = { 0.3f, 0.42f, 0.48f, 0.52f, 0.58f, 0.66f, 0.74f, 0.9f };
-		int[] timings = { 0, 1, 1, 4, 5, 6, 7, 0 };
+		int[] timings = { 0, 2, 3, 4, 5, 6, 7, 0 };
 		int[] defendTimings = { 1, 2, 3, 4, 5, 6, 7, 0 };
-		float[] markers = { 0.07f, 0.07f, 0.07f, 0.5f, 0.7f, 0.8f, 0.93f, 0.93f };
-		float[] offsets = { 0, 0, 0, 0.05f, 0.1f, 0.1f, 0, 0 };
+		float[] markers = { 0.07f, 0.07f, 0.2f, 0.5f, 0.7f, 0.8f, 0.93f, 0.93f };
+		float[] offsets = { 0, 0, 0.1f, 0.05f, 0.1f, 0.1f, 0, 0 };
 		TrainBowlingMachine.ballSpeed = 20;
 		for (int i = 0; i < deltas.Length; i++)
 		{

@@ -421,7 +421,7 @@ public class TrainTiming : MonoBehaviour {
 				}
 				
 				defendTiming = 2;
-				timing=1;
+				timing=2;
 				
 			}
 			if((temp >= (0.45 * reactionTiming)) && (temp <= (0.5 * reactionTiming))) {
@@ -434,7 +434,7 @@ public class TrainTiming : MonoBehaviour {
 				}
 				
 				defendTiming = 3;
-				timing=1;
+				timing=3;
 				
 			}
 			if((temp >= (0.5 * reactionTiming)) && (temp <= (0.55 * reactionTiming))) {

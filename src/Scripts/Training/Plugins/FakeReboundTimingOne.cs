@@ -243,7 +243,7 @@ public class Timing : MonoBehaviour
 			if (Bowler.ballSpeed > 23) {	delay = 0.20f;	}
 			else                           {	delay = 0.30f;	}
 			defendTiming = 2;
-			timing = 1;
+			timing = 2;
 		}
 		if (time >= 0.45 * divider && time <= 0.5 * divider)
 		{
@@ -251,7 +251,7 @@ public class Timing : MonoBehaviour
 			GUITiming.text = "Early Good";
 			if (Bowler.ballSpeed > 23) {	delay = 0.20f;	}
 			else                           {	delay = 0.25f;	}
-			timing = 1;
+			timing = 3;
 			defendTiming = 3;
 		}					
 		if (time >= 0.5 * divider && time <= 0.55 * divider)		
