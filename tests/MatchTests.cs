@@ -128,6 +128,7 @@ public class MatchTests
 	{
 		Play play = Play.Match();
 		Assert.Contains("anim Batter DriveStraight", Shot(play, 0, 0, "swipe up", 0.52f));
+		Assert.DoesNotContain("anim Batter", play.Do("tap"));
 		Assert.Equal(3, Bowler.bowlerAggressA);
 		NextBall(play);
 		Assert.Contains("anim Batter DriveCover", Shot(play, 1, 1, "swipe up", 0.58f));

@@ -64,7 +64,7 @@ public class TrainBasicTap : MonoBehaviour
 		//Combined with tap in greater gametime
 		if (TutorialA.TutLevel == 0 || (TutorialA.TutLevel == 100 && TrainGameControl.BowledFlag == 1))
 		{
-			if (TrainGameControl.gameTime >= 0.2f && TrainGameControl.gameTime <= 2.0f)
+			if (TrainGameControl.gameTime >= 0.2f && TrainGameControl.gameTime <= 2.0f && Touchable == 1)
 			{
 				Tapped();
 				Touchable = 0;

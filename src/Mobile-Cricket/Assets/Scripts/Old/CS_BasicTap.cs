@@ -69,7 +69,7 @@ public class BasicTap : MonoBehaviour
 
     void FingerGestures_OnTap(Vector2 fingerPos, int tapCount)
     {
-	if (GameControl.ready == true && (GameControl.bowler["Bowl"].time >= 3) && MenuMenu.controlTypeInt ==0)
+	if (GameControl.ready == true && Touchable == 1 && (GameControl.bowler["Bowl"].time >= 3) && MenuMenu.controlTypeInt ==0)
 		{
 			Tapped();
 
