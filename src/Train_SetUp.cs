@@ -74,7 +74,7 @@ public class TrainSetUp : MonoBehaviour
 		controlButtonA.active = false;
 	}
 	
-	void FixedUpdate ()
+	void Update ()
 	{
 		controlSpeedFieldText.text = machineSpeed.ToString();
 		if (TutorialA.TutorialMode) {
@@ -87,13 +87,13 @@ public class TrainSetUp : MonoBehaviour
 					if (touch.phase == TouchPhase.Began) {
 						controlButtonA.active = true;
 						soundClick.audio.Play();
-						controlButtonA.active = false;
 						controlPanelActive = true;
 						EnableControls();
 						DisableSelects();
 					}
 					
-					if (touch.phase == TouchPhase.Stationary) {
+					if (touch.phase == TouchPhase.Ended) {
+						controlButtonA.active = false;
 					}
 					
 			}
@@ -122,7 +122,7 @@ public class TrainSetUp : MonoBehaviour
 					}
 					
 					
-					if (touch.phase == TouchPhase.Stationary && machineSpeed < 140) {
+					if (touch.phase == TouchPhase.Ended && machineSpeed < 140) {
 						controlUpArrowA.active = false;
 						machineSpeed += 5;
 					}
@@ -135,7 +135,7 @@ public class TrainSetUp : MonoBehaviour
 					}
 					
 					
-					if (touch.phase == TouchPhase.Stationary && machineSpeed > 115) {
+					if (touch.phase == TouchPhase.Ended && machineSpeed > 115) {
 						machineSpeed -= 5;
 						controlDownArrowA.active = false;
 					}
