@@ -133,7 +133,7 @@ public class Timing : MonoBehaviour
 				if (timing == 3 || timing == 5)//Good
 				{
 					GameControl.holdTime = 7;
-					sign = Random.Range(-1, 1);
+					sign = Random.Range(-1, 2);
 					if (sign == -1 || sign == 0)
 					{
 						signA = 1;
