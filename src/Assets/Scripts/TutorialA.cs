@@ -37,12 +37,12 @@ public class TutorialA : MonoBehaviour {
 	
 	void Start () {
 		
-		BGTap = GameObject.FindGameObjectWithTag("BGTap").GetComponent<GUITexture>() as GUITexture;
+		BGTap = GameObject.FindGameObjectWithTag("BGTap").GetComponent<GUITexture>();
 		
 		TutorialMode=true;
 		
-		GUIQuit = GameObject.FindGameObjectWithTag("GUIQuit").GetComponent<GUITexture>() as GUITexture;
-		GUIQuitA =GameObject.FindGameObjectWithTag("GUIQuitA").GetComponent<GUITexture>() as GUITexture;
+		GUIQuit = GameObject.FindGameObjectWithTag("GUIQuit").GetComponent<GUITexture>();
+		GUIQuitA =GameObject.FindGameObjectWithTag("GUIQuitA").GetComponent<GUITexture>();
 		batsman = GameObject.FindWithTag("Batsman");
 		
 		matAus = Resources.Load("Batsman_Aus", typeof(Material)) as Material;
@@ -55,18 +55,18 @@ public class TutorialA : MonoBehaviour {
 		matSL = Resources.Load("Batsman_SL", typeof(Material)) as Material;
 		matWI = Resources.Load("Batsman_WI", typeof(Material)) as Material;
 		
-		tutDesc1=GameObject.FindGameObjectWithTag("TutDesc1").GetComponent<GUIText>() as GUIText;
-		tutDesc2=GameObject.FindGameObjectWithTag("TutDesc2").GetComponent<GUIText>() as GUIText;
+		tutDesc1=GameObject.FindGameObjectWithTag("TutDesc1").GetComponent<GUIText>();
+		tutDesc2=GameObject.FindGameObjectWithTag("TutDesc2").GetComponent<GUIText>();
 		
 		soundClick = GameObject.FindWithTag("SoundClick").audio;
 		
-		handUp = GameObject.FindGameObjectWithTag("HandUp").GetComponent<GUITexture>() as GUITexture;
-		handDown = GameObject.FindGameObjectWithTag("HandDown").GetComponent<GUITexture>() as GUITexture;
-		handLeft = GameObject.FindGameObjectWithTag("HandLeft").GetComponent<GUITexture>() as GUITexture;
-		handRight = GameObject.FindGameObjectWithTag("HandRight").GetComponent<GUITexture>() as GUITexture;
-		handTouch = GameObject.FindGameObjectWithTag("HandTouch").GetComponent<GUITexture>() as GUITexture;
+		handUp = GameObject.FindGameObjectWithTag("HandUp").GetComponent<GUITexture>();
+		handDown = GameObject.FindGameObjectWithTag("HandDown").GetComponent<GUITexture>();
+		handLeft = GameObject.FindGameObjectWithTag("HandLeft").GetComponent<GUITexture>();
+		handRight = GameObject.FindGameObjectWithTag("HandRight").GetComponent<GUITexture>();
+		handTouch = GameObject.FindGameObjectWithTag("HandTouch").GetComponent<GUITexture>();
 		
-		tick =GameObject.FindGameObjectWithTag("Tick").GetComponent<GUITexture>() as GUITexture;
+		tick =GameObject.FindGameObjectWithTag("Tick").GetComponent<GUITexture>();
 		
 		if(PlayerPrefs.GetInt("CountryID")==0)
 			{
