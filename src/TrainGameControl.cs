@@ -131,7 +131,7 @@ public class TrainGameControl : MonoBehaviour
 		}
 		if (gameTime >= 4 && BowledFlag == 0) {
 			
-			GameObject ballShot = (GameObject)Instantiate(ball, GameObject.Find("BallSpawn").transform.position , Quaternion.identity);
+			Instantiate(ball, GameObject.Find("BallSpawn").transform.position , Quaternion.identity);
 			releaseTime = Time.time;
 			resetTime = Time.time;
 			ShotResult.resultFlag = true;

@@ -251,7 +251,7 @@ public class GameControl : MonoBehaviour
 		{
 			if (BowledFlag == 0)
 			{
-				GameObject clone = (GameObject)Instantiate(ball, GameObject.Find("BallSpawn").transform.position, Quaternion.identity);
+				Instantiate(ball, GameObject.Find("BallSpawn").transform.position, Quaternion.identity);
 				releaseTime = Time.time;
 				ShotResult.resultFlag = true;
 				countTotal = countTotal + 1;

@@ -44,8 +44,7 @@ public class Ball : MonoBehaviour
     {
         if(other.gameObject.tag == "Pitch")
         {
-            int myInt = 1;
-            print(myInt);
+            print(1);
         }
             
         if (other.gameObject.tag == "Batter" && Bowler.lengthIndex == 2 && BasicTap.evadePlayed==false )

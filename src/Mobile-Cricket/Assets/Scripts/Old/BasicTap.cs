@@ -203,7 +203,6 @@ public class BasicTap : MonoBehaviour
 		    if(Input.GetTouch(0).phase == TouchPhase.Moved)
 	        {
 				touchDelta= Input.GetTouch(0).deltaPosition;
-	            float touchDeltaTime=Input.GetTouch(0).deltaTime;
 				normalisedPos.x = (touchDelta.x/Screen.width)*100;
 				normalisedPos.y = (touchDelta.y/Screen.height)*100;
 				if(norms != null)
