@@ -3,60 +3,60 @@ using System;
 
 public class TrainMarker : MonoBehaviour
 {
-	public static Vector3 temp;
-	public static GameObject tst;
+	public static Vector3 markerPosition;
+	public static GameObject timingMarker;
 	
 	// Use this for initialization
 	void Start ()
 	{
-		tst = GameObject.FindGameObjectWithTag("TimingMarker");
-		temp = tst.transform.position;
-		temp.x = 0.5f;
+		timingMarker = GameObject.FindGameObjectWithTag("TimingMarker");
+		markerPosition = timingMarker.transform.position;
+		markerPosition.x = 0.5f;
 		
 	}
 	
 	void FixedUpdate ()
 	{
-		tst.transform.position = temp;
+		timingMarker.transform.position = markerPosition;
 	}
 	
-	public static void SetMarker(int Timing, int DefendTiming)
+	public static void SetMarker(int timing, int defendTiming)
 	{
 		float randomOffset = UnityEngine.Random.Range(0,0.1f);
-		if (Timing == 7 || DefendTiming == 7 || DefendTiming == 0) {
+		if (timing == 7 || defendTiming == 7 || defendTiming == 0) {
 			
-			temp.x = 0.93f;
-			tst.transform.position = temp;
+			markerPosition.x = 0.93f;
+			timingMarker.transform.position = markerPosition;
 		}
-		if (Timing == 6 || DefendTiming == 6) {
+		if (timing == 6 || defendTiming == 6) {
 			
-			temp.x = 0.80f + randomOffset;
-			tst.transform.position = temp;	
+			markerPosition.x = 0.80f + randomOffset;
+			timingMarker.transform.position = markerPosition;	
 		}
-		if (Timing == 5 || DefendTiming == 5) {
+		if (timing == 5 || defendTiming == 5) {
 			
-			temp.x = 0.70f + randomOffset;
-			tst.transform.position = temp;
+			markerPosition.x = 0.70f + randomOffset;
+			timingMarker.transform.position = markerPosition;
 		}
-		if (Timing == 4 || DefendTiming == 4) {
+		if (timing == 4 || defendTiming == 4) {
 			
-			temp.x = 0.50f + randomOffset/2;
-			tst.transform.position = temp;
+			markerPosition.x = 0.50f + randomOffset/2;
+			timingMarker.transform.position = markerPosition;
 		}
-		if (Timing == 3) {
+		if (timing == 3) {
 			
-			temp.x = 0.30f + randomOffset;
-			tst.transform.position = temp;
+			markerPosition.x = 0.30f + randomOffset;
+			timingMarker.transform.position = markerPosition;
 		}
-		if (Timing == 2 || DefendTiming == 3) {
+		if (timing == 2 || defendTiming == 3) {
 			
-			temp.x = 0.20f + randomOffset;
-			tst.transform.position = temp;
+			markerPosition.x = 0.20f + randomOffset;
+			timingMarker.transform.position = markerPosition;
 		}
-		if (Timing == 1 || DefendTiming == 2 || DefendTiming == 1) {
+		if (timing == 1 || defendTiming == 2 || defendTiming == 1) {
 			
-			temp.x = 0.07f;
-			tst.transform.position = temp;
+			markerPosition.x = 0.07f;
+			timingMarker.transform.position = markerPosition;
 		}
 	}
 }

@@ -88,7 +88,7 @@ public class TrainingTests
 			run = play.Do("wait 0.6");
 			Assert.Contains("anim GUIGood zoom_text", run);
 			Assert.Contains("sound AudioMission", run);
-			Assert.NotEqual(0.5f, TrainMarker.temp.x);
+			Assert.NotEqual(0.5f, TrainMarker.markerPosition.x);
 		}
 		Assert.Contains("level TutorialA", play.Do("wait 1"));
 		Assert.Equal(1, TutorialA.TutLevel);
@@ -149,12 +149,12 @@ public class TrainingTests
 			TrainTiming.GetTiming();
 			Assert.Equal(timings[i], TrainTiming.timing);
 			Assert.Equal(defendTimings[i], TrainTiming.defendTiming);
-			Assert.InRange(TrainMarker.temp.x, markers[i], markers[i] + offsets[i]);
+			Assert.InRange(TrainMarker.markerPosition.x, markers[i], markers[i] + offsets[i]);
 		}
 		TrainMarker.SetMarker(3, 0);
-		Assert.InRange(TrainMarker.temp.x, 0.3f, 0.4f);
+		Assert.InRange(TrainMarker.markerPosition.x, 0.3f, 0.4f);
 		TrainMarker.SetMarker(2, 0);
-		Assert.InRange(TrainMarker.temp.x, 0.2f, 0.3f);
+		Assert.InRange(TrainMarker.markerPosition.x, 0.2f, 0.3f);
 	}
 
 	[Fact]
@@ -213,8 +213,8 @@ public class TrainingTests
 		Assert.Equal(80f / 3, TrainBowlingMachine.ballSpeed);
 		play.Shot("swipe left", TrainGameControl.releaseTime, 0.4f);
 		Assert.Equal(4, TrainTiming.timing);
-		Assert.InRange(TrainMarker.temp.x, 0.5f, 0.55f);
-		Assert.Contains("TimingMarker position " + TrainMarker.temp.x.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture), play.Show());
+		Assert.InRange(TrainMarker.markerPosition.x, 0.5f, 0.55f);
+		Assert.Contains("TimingMarker position " + TrainMarker.markerPosition.x.ToString("0.###", System.Globalization.CultureInfo.InvariantCulture), play.Show());
 	}
 
 	[Fact]
