@@ -44,8 +44,8 @@ public class Bowler : MonoBehaviour {
 
 			lengthsArray = GetBallLengths();
 			length = lengthsArray[lengthIndex];
-			float[] limitLine = new float[]{-0.045f,-0.005f,0.03f};
-			line = limitLine[lineIndex];
+			float[] lineArray = new float[]{-0.045f,-0.005f,0.03f};
+			line = lineArray[lineIndex];
 
 			if (lengthIndex == 0 || lengthIndex == 1)
 			{

@@ -399,18 +399,18 @@ public class TrainTiming : MonoBehaviour {
 	
 	public static float GetTiming () {
 	
-			float temp = TrainTiming.delta * TrainBowlingMachine.ballSpeed;
+			float time = TrainTiming.delta * TrainBowlingMachine.ballSpeed;
 		
 			float reactionTiming = 20f;
 		
 			//Normal Ball
 		
-			if(temp <= (0.4 * reactionTiming)) {
+			if(time <= (0.4 * reactionTiming)) {
 				multiplier = 0f;
 				timing=0;
 				defendTiming = 1;
 			}
-			if((temp >= (0.4 * reactionTiming)) && (temp <= (0.45 * reactionTiming))) {
+			if((time >= (0.4 * reactionTiming)) && (time <= (0.45 * reactionTiming))) {
 				multiplier = 0.50f;
 				
 				
@@ -424,7 +424,7 @@ public class TrainTiming : MonoBehaviour {
 				timing=2;
 				
 			}
-			if((temp >= (0.45 * reactionTiming)) && (temp <= (0.5 * reactionTiming))) {
+			if((time >= (0.45 * reactionTiming)) && (time <= (0.5 * reactionTiming))) {
 				multiplier = 0.75f;
 				
 				if (TrainBowlingMachine.ballSpeed>23) {
@@ -437,7 +437,7 @@ public class TrainTiming : MonoBehaviour {
 				timing=3;
 				
 			}
-			if((temp >= (0.5 * reactionTiming)) && (temp <= (0.55 * reactionTiming))) {
+			if((time >= (0.5 * reactionTiming)) && (time <= (0.55 * reactionTiming))) {
 				multiplier = 1f;
 				
 				if (TrainBowlingMachine.ballSpeed>23) {
@@ -449,7 +449,7 @@ public class TrainTiming : MonoBehaviour {
 				defendTiming = 4;
 				timing=4;
 			}
-			if((temp >= (0.55 * reactionTiming)) && (temp <= (0.6 * reactionTiming))) {
+			if((time >= (0.55 * reactionTiming)) && (time <= (0.6 * reactionTiming))) {
 				multiplier = 0.75f;
 				
 				if (TrainBowlingMachine.ballSpeed>23) {
@@ -463,7 +463,7 @@ public class TrainTiming : MonoBehaviour {
 			}
 			
 			
-			if((temp >= (0.6 * reactionTiming)) && (temp <= (0.7 * reactionTiming))) {
+			if((time >= (0.6 * reactionTiming)) && (time <= (0.7 * reactionTiming))) {
 				multiplier = 0.50f;
 				
 				if (TrainBowlingMachine.ballSpeed>23) {
@@ -474,7 +474,7 @@ public class TrainTiming : MonoBehaviour {
 				timing=6;
 				defendTiming = 6;
 			}
-			if((temp >= (0.7 * reactionTiming)) && (temp <= (0.8 * reactionTiming))) {
+			if((time >= (0.7 * reactionTiming)) && (time <= (0.8 * reactionTiming))) {
 				multiplier = 0f;
 				delay = 0.00f;
 				timing=7;
@@ -484,7 +484,7 @@ public class TrainTiming : MonoBehaviour {
 			
 			//late timings
 			
-			if(temp >= (0.8f * reactionTiming) ) {
+			if(time >= (0.8f * reactionTiming) ) {
 				multiplier = 0f;
 				delay = 0.00f;
 				timing=0;
