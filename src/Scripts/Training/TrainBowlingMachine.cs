@@ -9,8 +9,7 @@ public class TrainBowlingMachine : MonoBehaviour
 	public static bool pullOn;
 	public static bool cutOn;
 	public static bool defendOnStraight;
-	public static bool defendOnCover
-		;
+	public static bool defendOnCover;
 	public static bool straightDriveOn;
 	public static bool coverDriveOn;
 	public static bool evadeOn;
